@@ -21,7 +21,6 @@ public class Scene {
 		drive.Start();
 	}
 
-	// The car touches the wall while past its z.
 	public void Frame(string keys) {
 		Input.held = keys;
 		drive.Update();

@@ -55,9 +55,8 @@ public class driveCar : MonoBehaviour {
 				Speed += -(Multiplier * Time.deltaTime);
 			if(Speed < 0)
 				Speed += Multiplier * Time.deltaTime;
-			// Coasting steps past zero by up to Multiplier times deltaTime, so tiny leftovers are
-			// snapped to rest.
-			if(Speed > -0.001f && Speed < 0.001f)
+			// Leftovers within one coasting step of zero are snapped to rest.
+			if(Speed > -Multiplier * Time.deltaTime && Speed < Multiplier * Time.deltaTime)
 				Speed = 0;
 		}
 		

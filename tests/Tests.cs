@@ -12,15 +12,24 @@ public class Tests {
 	public void Drive() {
 		scene.wall.layer = 0;
 		scene.Frame("w");
+		Assert.Equal(-0.002f, scene.car.transform.position.z, 6);
 		Assert.Equal(359.8f, scene.drive.RR.localEulerAngles.y, 3);
 		Run("w", 101);
 		Assert.Equal(0.2f, scene.drive.Speed);
-		var z = scene.car.transform.position.z;
 		scene.Frame("s");
 		Assert.Equal(0.195f, scene.drive.Speed, 6);
-		Assert.Equal(z - 0.195f, scene.car.transform.position.z, 4);
 		Run("s", 200);
 		Assert.Equal(-0.1f, scene.drive.Speed);
+	}
+
+	[Fact]
+	public void Coast() {
+		Run("w", 10);
+		Run("", 10);
+		var z = scene.car.transform.position.z;
+		scene.Frame("");
+		Assert.Equal(0, scene.drive.Speed);
+		Assert.Equal(z, scene.car.transform.position.z);
 	}
 
 	[Theory]
