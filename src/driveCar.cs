@@ -78,7 +78,7 @@ public class driveCar : MonoBehaviour {
 			Turning = true;
 			if(Speed > 0)
 				transform.Rotate(0, -5 * Speed, 0);
-			if(Speed < 0)
+			else if(Speed < 0)
 				transform.Rotate(0, 1, 0);
 			else
 				transform.Rotate(0, -1, 0);
@@ -87,7 +87,7 @@ public class driveCar : MonoBehaviour {
 			Turning = true;
 			if(Speed > 0)
 				transform.Rotate(0, 5 * Speed, 0);
-			if(Speed < 0)
+			else if(Speed < 0)
 				transform.Rotate(0, -1, 0);
 			else
 				transform.Rotate(0, 1, 0);

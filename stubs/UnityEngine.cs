@@ -1,4 +1,4 @@
-// Stands in for the Unity engine, with no physics: only what src/ and example/ call, the math from System.Numerics.
+// Stands in for the Unity engine, with no physics: only what src/ and example/ call.
 using N = System.Numerics;
 
 namespace UnityEngine {

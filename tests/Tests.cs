@@ -35,8 +35,8 @@ public class Tests {
 	[Theory]
 	[InlineData(0, "a", 359)]
 	[InlineData(0, "d", 1)]
-	[InlineData(0.2f, "wa", 358)]
-	[InlineData(0.2f, "wd", 2)]
+	[InlineData(0.2f, "wa", 359)]
+	[InlineData(0.2f, "wd", 1)]
 	[InlineData(-0.1f, "sa", 1)]
 	[InlineData(-0.1f, "sd", 359)]
 	public void Steer(float speed, string keys, float yaw) {
