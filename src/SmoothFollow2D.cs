@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class SmoothFollow2D : MonoBehaviour {
 	public Transform target;
 	public float distance = 3.0f;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class driveCar : MonoBehaviour {
 	public Transform FL;
 	public Transform FR;
