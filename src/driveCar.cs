@@ -51,7 +51,7 @@ public class driveCar : MonoBehaviour {
 		}
 		else {
 			if(Speed > 0)
-				Speed += -(Multiplier * Time.deltaTime);
+				Speed -= Multiplier * Time.deltaTime;
 			if(Speed < 0)
 				Speed += Multiplier * Time.deltaTime;
 			// Leftovers within one coasting step of zero are snapped to rest.
